@@ -130,7 +130,7 @@ public class CampaignLevelIndex {
 
     /// <summary>
     /// Index 0 means the last level of the previous campaign; indexes past the end roll forward
-    /// into following campaigns. Returns null once the campaigns run out.
+    /// into following campaigns. Returns null once the campaigns run out either way.
     /// </summary>
     public static CampaignLevelIndex ConstructCorrectLevelIndex(Campaign newcampaign, int newlevelIndex) {
         Campaign campaign = newcampaign;
@@ -144,6 +144,8 @@ public class CampaignLevelIndex {
             campaign = The.campaignSetup.GetPrevCampaign(campaign);
             if(campaign > Campaign.None) {
                 levelIndex = The.campaigns.GetLevelCount(campaign);
+            } else {
+                return null;
             }
         }
 
@@ -159,7 +161,8 @@ public class CampaignLevelIndex {
     }
     /// <summary>
     /// Same as ConstructCorrectLevelIndex except that an overflow past the last campaign clamps to
-    /// that campaign's final level instead of giving null.
+    /// that campaign's final level instead of giving null, and index 0 of the first campaign gives
+    /// campaign None with index 0.
     /// </summary>
     public static CampaignLevelIndex ConstructValidLevelIndex(Campaign newcampaign, int newlevelIndex) {
         Campaign campaign = newcampaign;

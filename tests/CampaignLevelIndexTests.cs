@@ -30,6 +30,7 @@ public class CampaignLevelIndexTests {
         Assert.Equal("Meadow - #10", CampaignLevelIndex.GetPrevLevelIndex(Campaign.Swamp, 1).ToString());
         Assert.Equal("Swamp - #3", CampaignLevelIndex.GetPrevLevelIndex(Campaign.Swamp, 4).ToString());
         Assert.Null(CampaignLevelIndex.GetPrevLevelIndex(Campaign.Meadow, 1));
+        Assert.Null(CampaignLevelIndex.GetPrevLevelConfig(Campaign.Meadow, 1));
     }
 
     [Fact]
