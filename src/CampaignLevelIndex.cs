@@ -70,8 +70,7 @@ public class CampaignLevelIndex {
         // Only campaigns that are present in campaignSetup and come before this one in enum order
         // add their counts.
         foreach(Campaign c in Enum.GetValues( typeof(Campaign))) {
-            CampaignConfig cfg;
-            if(The.campaignSetup.Campaigns.TryGetValue(c, out cfg)) {
+            if(The.campaignSetup.HasCampaign(c)) {
                 if(c < campaign ) {
                     res += The.campaigns.GetLevelCount(c);
                 } else if( c == campaign) {
@@ -96,16 +95,16 @@ public class CampaignLevelIndex {
     /// <summary>
     /// Level 1 steps back to the last level of the previous campaign; null when there is none.
     /// </summary>
-    public static CampaignLevelIndex GetPrevLevelIndex (Campaign newcampaign, int newlevelIndex) {
-        if(newlevelIndex == 1) {
-            Campaign c = The.campaignSetup.GetPrevCampaign(newcampaign);
+    public static CampaignLevelIndex GetPrevLevelIndex (Campaign campaign, int levelIndex) {
+        if(levelIndex == 1) {
+            Campaign c = The.campaignSetup.GetPrevCampaign(campaign);
             if(c == Campaign.None) {
                 return null;
             } else {
                 return new CampaignLevelIndex(c, The.campaigns.GetLevelCount(c));
             }
         } else {
-            return new CampaignLevelIndex(newcampaign, newlevelIndex - 1);
+            return new CampaignLevelIndex(campaign, levelIndex - 1);
         }
     }
     public static CampaignLevelIndex GetPrevLevelIndex (LevelConfigAbstract level) {
@@ -132,11 +131,8 @@ public class CampaignLevelIndex {
     /// Index 0 means the last level of the previous campaign; indexes past the end roll forward
     /// into following campaigns. Returns null once the campaigns run out either way.
     /// </summary>
-    public static CampaignLevelIndex ConstructCorrectLevelIndex(Campaign newcampaign, int newlevelIndex) {
-        Campaign campaign = newcampaign;
-        int levelIndex = newlevelIndex;
-        
-        if(newcampaign == Campaign.None && newlevelIndex == 0) {
+    public static CampaignLevelIndex ConstructCorrectLevelIndex(Campaign campaign, int levelIndex) {
+        if(campaign == Campaign.None && levelIndex == 0) {
             return null;
         }
         
@@ -164,10 +160,8 @@ public class CampaignLevelIndex {
     /// that campaign's final level instead of giving null, and index 0 of the first campaign gives
     /// campaign None with index 0.
     /// </summary>
-    public static CampaignLevelIndex ConstructValidLevelIndex(Campaign newcampaign, int newlevelIndex) {
-        Campaign campaign = newcampaign;
-        int levelIndex = newlevelIndex;
-        if(newcampaign == Campaign.None && newlevelIndex == 0) {
+    public static CampaignLevelIndex ConstructValidLevelIndex(Campaign campaign, int levelIndex) {
+        if(campaign == Campaign.None && levelIndex == 0) {
             return null;
         }
         if(levelIndex == 0 && campaign > Campaign.None ) {
