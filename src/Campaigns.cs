@@ -26,7 +26,6 @@ public class Campaigns {
                 yield return level;
             }
         }
-        yield break;
     }
 
     /// <summary>
@@ -86,8 +85,7 @@ public class Campaigns {
             var campaignInfo = item.Value;
             if (campaignInfo.levelScores != null && campaignInfo.levelScores.Count > 0) {
                 foreach (var score in campaignInfo.levelScores) {
-                    var levelScore = score.Value;
-                    if (levelScore > 0) {
+                    if (score.Value > 0) {
                         if (res != camp) {
                             res = (Campaign) Math.Max((int) camp, (int) res);
                         }
@@ -109,13 +107,11 @@ public class Campaigns {
             var campaignInfo = item.Value;
             if (campaignInfo.levelScores != null && campaignInfo.levelScores.Count > 0) {
                 foreach (var score in campaignInfo.levelScores) {
-                    var levelScore = score.Value;
-                    if (levelScore > 0) {
+                    if (score.Value > 0) {
                         // Clamps to a real level, so a stale score key past the campaign end still
                         // maps to a valid total index.
-                        var constructValidLevelIndex = CampaignLevelIndex.ConstructValidLevelIndex(camp, score.Key);
-                        var campaignLevelIndex = constructValidLevelIndex.GetTotalIndex();
-                        res = Math.Max(campaignLevelIndex, res);
+                        var totalIndex = CampaignLevelIndex.ConstructValidLevelIndex(camp, score.Key).GetTotalIndex();
+                        res = Math.Max(totalIndex, res);
                     }
                 }
             } else {
@@ -153,11 +149,11 @@ public class Campaigns {
     /// Pads with nulls so index n fits at slot n-1, then records n as the campaign's level count.
     /// </summary>
     public void Set(Campaign campaign, int index, LevelConfigAbstract level) {
-        var campaignConfigFields = GetCampaign(campaign);
-        while(campaignConfigFields.Count < index) {
-            campaignConfigFields.Add(null);
+        var levels = GetCampaign(campaign);
+        while(levels.Count < index) {
+            levels.Add(null);
         }
-        campaignConfigFields[index -1] = level;
+        levels[index -1] = level;
         The.config.UpdateLevelCount(campaign, index);
     }
 }
